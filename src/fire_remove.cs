@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class fire_remove : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	void OnParticleCollision(GameObject other) {
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
