@@ -8,6 +8,7 @@ public class fire_remove : MonoBehaviour {
 	}
 
 	void OnParticleCollision(GameObject other) {
+		gameObject.SetActive(false);
 	}
 
 	// Update is called once per frame
