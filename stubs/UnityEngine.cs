@@ -224,7 +224,7 @@ namespace UnityEngine {
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 
-	public enum KeyCode { None, P }
+	public enum KeyCode { P }
 
 	public static class Time {
 		public static float deltaTime { get; internal set; }
