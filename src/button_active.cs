@@ -46,10 +46,12 @@ public class button_active : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each press shows and drops the next box. At most as many presses as box has entries.
+    /// Each press shows and drops the next box; presses after the last box are ignored.
     /// </summary>
     public void Food_Btn1()
     {
+        if (cur_index >= box.Length)
+            return;
         box[cur_index].gameObject.SetActive(true);
         box[cur_index].gameObject.GetComponent<Rigidbody>().useGravity = true;
         cur_index++;

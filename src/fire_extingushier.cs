@@ -16,10 +16,12 @@ public class fire_extingushier : MonoBehaviour {
     }
 
 	public void Complete(){
-		// Each call lowers emission by 10, and at zero or below the level completes.
+		// Each call lowers emission by 10; once it reaches zero the fire hides 3 s later, and a
+		// later call completes the level.
 		if(fire_particle.gameObject.GetComponent<ParticleSystem>().emissionRate>0){
 			fire_particle.gameObject.GetComponent<ParticleSystem>().emissionRate-=10;
-			Invoke("fire_extinguish",3f);
+			if(fire_particle.gameObject.GetComponent<ParticleSystem>().emissionRate<=0)
+				Invoke("fire_extinguish",3f);
 		}
 		else{
 			canvas.gameObject.GetComponent<panels_script>().Level_Complete();

@@ -178,12 +178,14 @@ public class RescueTests : Scene {
 		Engine.Run(5);
 		Assert.Equal(10f, fire.fire_particle.GetComponent<ParticleSystem>().emissionRate);
 		Engine.Run(3);
-		Assert.False(fire.fire_particle.activeSelf);
+		Assert.True(fire.fire_particle.activeSelf);
 		fire.gameObject.SendMessage("OnParticleCollision", zone.water_stream);
 		Engine.Run(5);
 		Assert.False(level.levelComplete_panel.activeSelf);
 		fire.gameObject.SendMessage("OnParticleCollision", zone.water_stream);
-		Engine.Run(5);
+		Engine.Run(3);
+		Assert.False(fire.fire_particle.activeSelf);
+		Engine.Run(2);
 		Assert.True(level.levelComplete_panel.activeSelf);
 		Assert.Contains("water stream", console.ToString());
 	}
