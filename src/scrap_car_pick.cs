@@ -16,7 +16,6 @@ public class scrap_car_pick : MonoBehaviour {
         if (collision.gameObject.tag == "Player")
             {
 				gameObject.SetActive(false);
-				gameObject.SetActive(false);
 				Effect.gameObject.SetActive(false);
 				myCar.gameObject.SetActive(true);
             }
