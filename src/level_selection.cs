@@ -32,9 +32,9 @@ public class level_selection : MonoBehaviour {
 			btnns[i].gameObject.GetComponent<Button>().interactable=true;
 		}
 	}
-	public void level_click(int a){
+	public void level_click(int level){
 		Chartboost.showInterstitial(CBLocation.locationFromName(Application.loadedLevelName));
-		Application.LoadLevel(a);
+		Application.LoadLevel(level);
 	}
 	public void Back(){
 		 // Tries Unity Ads first, then AdMob, then Chartboost, and leaves for scene 2 in every
